@@ -1,0 +1,81 @@
+using System;
+using UnityEngine;
+
+public class JStore : MonoBehaviour {
+	
+	private GUITexture Store_Text;
+	private GUITexture noads;
+	private GUITexture unlockguns;
+	private GUITexture unlockgunslevels;
+	private GUITexture Exit_BT;
+	
+	private GUITexture Buy1;
+	
+	private GUITexture Buy2;
+	
+	private GUITexture Buy3;
+	
+	
+	#region Singleton class: JStore
+	
+	public static JStore instance;
+	private bool onTimeclick;
+	private bool mgamesclicked;
+	
+	/// <summary>
+	/// The last JStore to run Awake replaces instance, so a second copy in a scene takes over.
+	/// </summary>
+	void Awake()
+	{
+		instance = this;
+	}
+	#endregion
+	
+	// Use this for initialization
+	void Start () {
+		
+		checkLocks ();
+		
+		String _testKey = "YOUR_LICENSE_PUBLIC_KEY";
+		
+		onTimeclick = false;
+		// These product ids must match the ones in the store listing exactly.
+		string[] quaries = new string[]{"com.daldalor.bottleshootexpert.noads","com.daldalor.bottleshootexpert.unlockalllevels"};
+		
+	}
+	
+	private void checkLocks() {
+		
+	}
+	
+	/// <summary>
+	/// Clearing onTimeclick lets another purchase be started after a failure.
+	/// </summary>
+	private void purchaseFailedEvent(string error, int err) {
+		
+		onTimeclick=false;
+		
+		string[] quaries = new string[]{"com.daldalor.bottleshootexpert.noads","com.daldalor.bottleshootexpert.unlockalllevels"};
+		
+	}
+	
+	private void queryInventoryFailedEvent(string error)
+	{
+	}
+	
+	
+	public void RemoveAds()
+	{
+		
+
+
+	}
+	
+	
+	
+	
+	public void UnlockAlllevels(){
+		
+	}
+	
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class LevelSelection : MonoBehaviour {
+
+	public static int level=1;
+
+public 	GUITexture[] leveltex;
+	public int[] target;
+
+	private float DivideX;
+	private float DivideY;
+	private float DivideWidth;                    
+	private float DivideHeight;                   
+	public float ScreenWidth ;              
+	public float ScreenHeight ;
+
+	public GUITexture[] allTextures;
+	// Use this for initialization
+	void Start () {
+		allTextures = GetComponentsInChildren<GUITexture>();
+		SetUIResolution ();
+		if (PlayerPrefs.GetInt ("UnlockedLevels") <= 0) {
+			PlayerPrefs.SetInt ("UnlockedLevels", 1);
+		}
+		level = PlayerPrefs.GetInt ("UnlockedLevels");
+	}
+	void SetUIResolution(){
+		foreach (GUITexture tex in allTextures)
+		{
+			DivideX = ScreenWidth / tex.pixelInset.x;
+			DivideY = ScreenHeight / tex.pixelInset.y;
+			DivideWidth = ScreenWidth / tex.pixelInset.width;
+			DivideHeight = ScreenHeight / tex.pixelInset.height;
+
+			tex.pixelInset = new Rect((Screen.width / DivideX), (Screen.height / DivideY), (Screen.width / DivideWidth), (Screen.height / DivideHeight));
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
