@@ -259,11 +259,11 @@ public class GameManager : MonoBehaviour
 	
 	void LevelCompleted()
 	{   print(levelno);
-		if (PlayerPrefs.GetInt("UnlockTheme1")==SelectLevel.levelnum)
+		if (PlayerPrefs.GetInt("UnlockTheme1")==LevelSelection.level)
 		{
-			PlayerPrefs.SetInt("UnlockTheme1",SelectLevel.levelnum+1);
+			PlayerPrefs.SetInt("UnlockTheme1",LevelSelection.level+1);
 		}
-		if (LevelSelectionCs.selectedLevel >=PlayerPrefs.GetInt ("unlockedLevels")) {
+		if (LevelSelection.level >=PlayerPrefs.GetInt ("unlockedLevels")) {
 			PlayerPrefs.SetInt ("unlockedLevels", PlayerPrefs.GetInt ("unlockedLevels") + 1);
 		}
 		MenuCs.fromLevelComplete = true;

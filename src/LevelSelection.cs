@@ -40,8 +40,16 @@ public 	GUITexture[] leveltex;
 		}
 	}
 	
-	// Update is called once per frame
+	// A tap on an unlocked level's button starts that level through the loading scene.
 	void Update () {
-		
+		if (Input.GetMouseButtonDown (0)) {
+			for (int i = 0; i < leveltex.Length; i++) {
+				if (leveltex [i].GetScreenRect ().Contains (Input.mousePosition) && i < PlayerPrefs.GetInt ("UnlockedLevels")) {
+					level = i + 1;
+					Application.LoadLevel ("LoadingScene");
+					Loading.LevelToLoad = "Level" + level;
+				}
+			}
+		}
 	}
 }

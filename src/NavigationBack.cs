@@ -21,16 +21,16 @@ public class NavigationBack : MonoBehaviour
 		// in turn.
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			if (Application.loadedLevelName == "Menu") {
-				if (Menu.currentPage == "gunselection") {
-					Menu._instance.ShowMenu ();
+				if (MenuCs.currentPage == "gunselection") {
+					MenuCs._instance.ShowMenu ();
 				}
-				if (Menu.currentPage == "levelselection") {	
-					Menu._instance.ShowGunSelectionFrmLs ();	
+				if (MenuCs.currentPage == "levelselection") {	
+					MenuCs._instance.ShowGunSelectionFrmLs ();	
 				}
-				if (Menu.currentPage == "store" || Menu.currentPage == "settings") {
-					Menu._instance.ShowMenuFromStore ();
+				if (MenuCs.currentPage == "store" || MenuCs.currentPage == "settings") {
+					MenuCs._instance.ShowMenuFromStore ();
 				}
-				if (Menu.currentPage == "menu") {
+				if (MenuCs.currentPage == "menu") {
 					FindObjectOfType<QuitPageCs> ().CheckQuit ();
 				}		
 			}
@@ -38,7 +38,7 @@ public class NavigationBack : MonoBehaviour
 			// Results screens send the back key straight to the menu, flagging fromLevelComplete
 			// first so the menu knows where it came from.
 			if (Application.loadedLevelName == "LevelComplete" || Application.loadedLevelName == "LevelFailedd") {
-				Menu.fromLevelComplete = true;
+				MenuCs.fromLevelComplete = true;
 				Application.LoadLevel ("Menu");
 			}		
 		}		

@@ -65,7 +65,7 @@ public class SmoothMouseLook : MonoBehaviour
 
 	/// <summary>
 	/// Needs at least ten TotalGuns slots and scene objects Gun1 to Gun10. SelectedGunNumber must
-	/// be 1 to 10; a missing key reads 0, which gives index -1.
+	/// be 1 to 10; a missing key reads gun 1.
 	/// </summary>
 	void Awake()
 	{
@@ -84,7 +84,7 @@ public class SmoothMouseLook : MonoBehaviour
 			TotalGuns[j].gameObject.SetActive(false);
 		}
 
-		TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber")-1].gameObject.SetActive(true);
+		TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber", 1)-1].gameObject.SetActive(true);
 
 		rotationY = Camera.main.transform.eulerAngles.y;
 		t1 = GameObject.Find ("dummy").GetComponent<GUITexture> ();
@@ -186,7 +186,7 @@ public class SmoothMouseLook : MonoBehaviour
 					{	
 						// test lets at most one scoring branch below act for this shot.
 						test=false;
-						TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber")-1].GetComponent<Animation>().Play("Shoot");
+						TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber", 1)-1].GetComponent<Animation>().Play("Shoot");
 
 						// Bullets are reduced before bulletcount is tested, so the test sees the
 						// count after this shot.
