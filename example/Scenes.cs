@@ -48,7 +48,7 @@ public static class Scenes
 		Make("gameConfigs").AddComponent<gameConfigs>();
 	}
 
-	static void BuildLevel1()
+	public static void BuildLevel1()
 	{
 		GameManager gm = Make("GameManager").AddComponent<GameManager>();
 		gm.levelno = 1;

@@ -45,10 +45,9 @@ public class ContinueGame : MonoBehaviour {
 					Debug.Log ("UnityAdsss=" + result.ToString ());			
 					// Skipped or failed videos leave the popup open.
 					if(result.ToString ()=="Finished"){
-						for(int i=0;i<20;i++)
+						for(int i=1;i<=20;i++)
 						{
-							// Resumes only in scenes named "Level0" to "Level19"; "Level20" or any
-							// other name gets no continue even after a finished video.
+							// Resumes in the scenes named "Level1" to "Level20".
 							if(Application.loadedLevelName=="Level"+i){
 								ContinueAfterVideo();
 								gameConfigs.mee.jarToast("Game Continued...");

@@ -39,6 +39,7 @@ public class JStore : MonoBehaviour {
 		String _testKey = "YOUR_LICENSE_PUBLIC_KEY";
 		
 		onTimeclick = false;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 		// These product ids must match the ones in the store listing exactly.
 		string[] quaries = new string[]{"com.daldalor.bottleshootexpert.noads","com.daldalor.bottleshootexpert.unlockalllevels"};
 		
@@ -64,18 +65,23 @@ public class JStore : MonoBehaviour {
 	}
 	
 	
+	/// <summary>
+	/// Each store button starts its purchase once, until a failure clears onTimeclick.
+	/// </summary>
 	public void RemoveAds()
 	{
-		
-
-
+		Purchase (InAppPurchaseManager.allSkus [0]);
 	}
 	
-	
-	
-	
 	public void UnlockAlllevels(){
-		
+		Purchase (InAppPurchaseManager.allSkus [6]);
+	}
+
+	private void Purchase(string sku) {
+		if (!onTimeclick) {
+			onTimeclick = true;
+			GoogleIAB.purchaseProduct (sku);
+		}
 	}
 	
 }

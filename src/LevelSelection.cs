@@ -23,10 +23,10 @@ public 	GUITexture[] leveltex;
 	void Start () {
 		allTextures = GetComponentsInChildren<GUITexture>();
 		SetUIResolution ();
-		if (PlayerPrefs.GetInt ("UnlockedLevels") <= 0) {
-			PlayerPrefs.SetInt ("UnlockedLevels", 1);
+		if (PlayerPrefs.GetInt ("unlockedLevels") <= 0) {
+			PlayerPrefs.SetInt ("unlockedLevels", 1);
 		}
-		level = PlayerPrefs.GetInt ("UnlockedLevels");
+		level = PlayerPrefs.GetInt ("unlockedLevels");
 	}
 	void SetUIResolution(){
 		foreach (GUITexture tex in allTextures)
@@ -44,7 +44,7 @@ public 	GUITexture[] leveltex;
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
 			for (int i = 0; i < leveltex.Length; i++) {
-				if (leveltex [i].GetScreenRect ().Contains (Input.mousePosition) && i < PlayerPrefs.GetInt ("UnlockedLevels")) {
+				if (leveltex [i].GetScreenRect ().Contains (Input.mousePosition) && i < PlayerPrefs.GetInt ("unlockedLevels")) {
 					level = i + 1;
 					Application.LoadLevel ("LoadingScene");
 					Loading.LevelToLoad = "Level" + level;

@@ -17,20 +17,16 @@ public class NavigationBack : MonoBehaviour
 
 	void Navigate ()
 	{
-		// The page checks are separate ifs, not else-ifs, so one key press tests every page name
-		// in turn.
+		// One page check a press, so the back key takes one step.
 		if (Input.GetKeyDown(KeyCode.Escape)) {
 			if (Application.loadedLevelName == "Menu") {
 				if (MenuCs.currentPage == "gunselection") {
 					MenuCs._instance.ShowMenu ();
-				}
-				if (MenuCs.currentPage == "levelselection") {	
+				} else if (MenuCs.currentPage == "levelselection") {	
 					MenuCs._instance.ShowGunSelectionFrmLs ();	
-				}
-				if (MenuCs.currentPage == "store" || MenuCs.currentPage == "settings") {
+				} else if (MenuCs.currentPage == "store" || MenuCs.currentPage == "settings") {
 					MenuCs._instance.ShowMenuFromStore ();
-				}
-				if (MenuCs.currentPage == "menu") {
+				} else if (MenuCs.currentPage == "menu") {
 					FindObjectOfType<QuitPageCs> ().CheckQuit ();
 				}		
 			}

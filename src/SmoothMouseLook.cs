@@ -188,14 +188,13 @@ public class SmoothMouseLook : MonoBehaviour
 						test=false;
 						TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber", 1)-1].GetComponent<Animation>().Play("Shoot");
 
-						// Bullets are reduced before bulletcount is tested, so the test sees the
-						// count after this shot.
-						GameManager.instance.ReduceBullets();
 						SoundController.Static.playgunshot();
 						GameManager.instance.shootbutton.GetComponent<GUITexture>().texture = GameManager.instance.shootDown;
 
 						print (" count "+GameManager.bulletcount);
+						// The test sees the count before this shot, so the last bullet fires.
 						if(GameManager.bulletcount>0){
+							GameManager.instance.ReduceBullets();
 							if (Time.timeScale == 1) {
 								GameObject rocketClone = (GameObject)Instantiate(bulletNew, barrelEnd.position, barrelEnd.rotation);
 								// Parented to the barrel so the bullet follows the gun.
@@ -375,8 +374,8 @@ public class SmoothMouseLook : MonoBehaviour
 			// clamped to -85..85 and yaw to -360..360.
 			rotationX -= offset;
 			rotationY += offset1;
-			rotationX = ClampAngle (rotationX, minimumX, maximumX);
-			rotationY = ClampAngle (rotationY, minimumY, maximumY);
+			rotationX = ClampAngle (rotationX, minimumY, maximumY);
+			rotationY = ClampAngle (rotationY, minimumX, maximumX);
 			transform.eulerAngles = new Vector3 (rotationX, rotationY, 0);
 		}
 	}

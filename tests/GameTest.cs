@@ -39,13 +39,16 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 	}
 
-	/// <summary>Level1 from the menu's level selection, objectives filled, popup closed.</summary>
-	protected static GameManager Play()
+	protected static void WaitFor(string level)
 	{
-		Load("Menu");
-		MenuCs._instance.ShowPage("levelselection");
-		Host.Frame();
-		Host.Tap(Scenes.Center("LevelButton1"));
+		for (int i = 0; i < 1200 && Application.loadedLevelName != level; i++) Host.Frame();
+		Assert.Equal(level, Application.loadedLevelName);
+	}
+
+	/// <summary>A level with its objectives filled, the popup closed as its button would.</summary>
+	protected static GameManager Play(string level = "Level1")
+	{
+		Load(level);
 		Host.Frames(0.6f);
 		UnityEngine.Object.FindObjectOfType<TargetPopUp>().ClosePopUp();
 		Host.Frame();
@@ -54,8 +57,9 @@ public abstract class GameTest : IDisposable
 
 	protected static string Text(string name) { return GameObject.Find(name).GetComponent<GUIText>().text; }
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
+	protected static ContinueGame Continue() { return UnityEngine.Object.FindObjectOfType<ContinueGame>(); }
 	protected static void Shoot() { Host.Tap(Scenes.Center("shoot-button")); }
 
-	/// <summary>Turns the view to the given yaw from the start, 0.2 degrees a pixel.</summary>
+	/// <summary>Turns the view by the given yaw, 0.2 degrees a pixel.</summary>
 	protected static void Aim(float yaw) { Scenes.Drag(yaw / 0.2f, 0); }
 }
