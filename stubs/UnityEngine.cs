@@ -485,8 +485,9 @@ namespace UnityEngine
 				c.awoken = true;
 				Call(c, "Awake");
 			}
-			foreach (Component c in Live().Where(c => !c.started && Enabled(c)).ToList())
+			foreach (Component c in Live().Where(c => !c.started).ToList())
 			{
+				if (!Running(c)) continue;
 				c.started = true;
 				Call(c, "Start");
 			}
