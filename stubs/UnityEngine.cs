@@ -85,7 +85,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return gameObject.transform; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 
 		internal Component Clone()

@@ -39,6 +39,14 @@ public abstract class GameTest : IDisposable
 		Host.Frame();
 	}
 
+	/// <summary>The menu with a page shown, as its buttons would.</summary>
+	protected static void OpenPage(string page)
+	{
+		Load("Menu");
+		MenuCs._instance.ShowPage(page);
+		Host.Frame();
+	}
+
 	protected static void WaitFor(string level)
 	{
 		for (int i = 0; i < 1200 && Application.loadedLevelName != level; i++) Host.Frame();

@@ -52,9 +52,7 @@ public class MenuTest : GameTest
 	{
 		Screen.width = 1920;
 		Screen.height = 1080;
-		Load("Menu");
-		MenuCs._instance.ShowPage("levelselection");
-		Host.Frame();
+		OpenPage("levelselection");
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockedLevels"));
 		Assert.Equal("135 810 270 150", Inset("LevelButton1"));
 
@@ -70,9 +68,7 @@ public class MenuTest : GameTest
 	{
 		Screen.width = 1920;
 		Screen.height = 1080;
-		Load("Menu");
-		MenuCs._instance.ShowPage("settings");
-		Host.Frame();
+		OpenPage("settings");
 		Assert.Equal("1650 900 120 120", Inset("SettingsClose"));
 		Assert.Equal("-960 -540 2304 1296", Inset("SettingsBackground"));
 

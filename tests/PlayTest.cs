@@ -6,9 +6,7 @@ public class PlayTest : GameTest
 	[Fact]
 	public void LevelStartShowsTheObjectivesAndPausesUntilClosed()
 	{
-		Load("Menu");
-		MenuCs._instance.ShowPage("levelselection");
-		Host.Frame();
+		OpenPage("levelselection");
 		Host.Tap(Scenes.Center("LevelButton1"));
 		Host.Frames(0.6f);
 		TargetPopUp popUp = Object.FindObjectOfType<TargetPopUp>();
@@ -28,9 +26,7 @@ public class PlayTest : GameTest
 	public void Level1IsPlayedFromTheMenuToCompletionAndUnlocksLevel2()
 	{
 		Host.RegisterLevel("Level2", Scenes.BuildLevel1);
-		Load("Menu");
-		MenuCs._instance.ShowPage("levelselection");
-		Host.Frame();
+		OpenPage("levelselection");
 		Host.Tap(Scenes.Center("LevelButton1"));
 		Host.Frames(0.6f);
 		Object.FindObjectOfType<TargetPopUp>().ClosePopUp();

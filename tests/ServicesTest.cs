@@ -25,9 +25,7 @@ public class ServicesTest : GameTest
 	public void PaidPurchasesGrantTheirProductsAndNoAdsStopsTheAdAction()
 	{
 		GoogleIAB.paid = true;
-		Load("Menu");
-		MenuCs._instance.ShowPage("store");
-		Host.Frame();
+		OpenPage("store");
 		JStore.instance.RemoveAds();
 		JStore.instance.RemoveAds();
 		Assert.Equal(new[] { skus[0] }, GoogleIAB.purchasesStarted);
@@ -59,9 +57,7 @@ public class ServicesTest : GameTest
 	public void AnUnpaidPurchaseFailsAsksTheInventoryAgainAndCanBeRetried()
 	{
 		GoogleIAB.prices[skus[0]] = "$1.99";
-		Load("Menu");
-		MenuCs._instance.ShowPage("store");
-		Host.Frame();
+		OpenPage("store");
 		JStore.instance.RemoveAds();
 		JStore.instance.UnlockAlllevels();
 		Assert.Equal(new[] { skus[0], skus[6] }, GoogleIAB.purchasesStarted);
