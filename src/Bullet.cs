@@ -6,8 +6,8 @@ public class Bullet : MonoBehaviour
     public GameObject particalsBlue, particalsGreen, whiteBlood, particalsRed, particalsYellow, particalsPink, particalsSpcl;
 
     /// <summary>
-    /// Set on the first scoring or hostage hit so one bullet counts only once. Destroy takes effect
-    /// at frame end, so more contacts can still arrive this step.
+    /// Set on the first scoring, box or hostage hit so one bullet counts only once. Destroy takes
+    /// effect at frame end, so more contacts can still arrive this step.
     /// </summary>
     private bool test = false;
 
@@ -192,9 +192,9 @@ public class Bullet : MonoBehaviour
 
 
         // A box is not a target: it only adds bullets and leaves the target count alone.
-        if (collision.gameObject.CompareTag("Box"))
+        if (collision.gameObject.CompareTag("Box") && !test)
         {
-           
+            test = true;
 
             SoundController.Static.Playbottleshoot();
             Debug.Log("bullets +2");

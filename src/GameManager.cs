@@ -40,6 +40,7 @@ public class GameManager : MonoBehaviour
 	public int Tgcount;
 	public int btscount;
 	public int time;
+	float timeFraction;
 	public int[] bullets;
 
 	public int[] targets;
@@ -245,10 +246,13 @@ public class GameManager : MonoBehaviour
 		}
 		if (Time.timeScale == 1f && !FindObjectOfType<ContinueGame>().popUp.activeInHierarchy)
 		{
-			time--;
+			// time counts sixtieths of a second, whatever the frame rate.
+			timeFraction += Time.deltaTime * 60;
+			time -= (int)timeFraction;
+			timeFraction -= (int)timeFraction;
 		}
 		timetext.GetComponent<GUIText>().text = ""+ (time/60).ToString();
-		if (time == 0)
+		if (time <= 0)
 		{
 			failedReason = "Watch Video To Add More Time.";
 			FindObjectOfType<ContinueGame>().ShowPopUp();

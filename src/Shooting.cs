@@ -49,7 +49,7 @@ public class Shooting : MonoBehaviour {
 									TempBool = true;
 									
 								}		
-								Invoke ("Check", 0.0f);
+								Check ();
 							}	
 						
 

@@ -363,6 +363,9 @@ public class SmoothMouseLook : MonoBehaviour
 					if (t.phase == TouchPhase.Ended)
 					{
 						GameManager.instance.shootbutton.GetComponent<GUITexture>().texture = GameManager.instance.shootUp;
+						// An aiming finger lifted here stops the view too.
+						offset=0;
+						offset1=0;
 					}
 					
 				}

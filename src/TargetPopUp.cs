@@ -10,8 +10,8 @@ public class TargetPopUp : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Invoke uses scaled time, so with timeScale at 0 the values are never filled.
-		Invoke ("AssignValues",0.01f);
+		// A zero delay fills the values after every Start, even with timeScale at 0.
+		Invoke ("AssignValues",0f);
 	}
 	
 	void AssignValues(){

@@ -403,13 +403,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The host side: what Unity's player loop and scene loading do. Each Frame is one frame at 60
-	/// frames a second; the input set before it holds for that frame only. Scenes are not files:
-	/// a builder registered under a level's name makes that level's objects.
+	/// The host side: what Unity's player loop and scene loading do. Each Frame is one frame at
+	/// FrameRate frames a second (60 unless set); the input set before it holds for that frame only.
+	/// Scenes are not files: a builder registered under a level's name makes that level's objects.
 	/// </summary>
 	public static class Host
 	{
-		public const float FrameRate = 60f;
+		public static float FrameRate = 60f;
 		public static bool quit;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<string> levelNames = new List<string>();
@@ -427,7 +427,7 @@ namespace UnityEngine
 		{
 			objects.Clear(); levelNames.Clear(); builders.Clear(); invokes.Clear(); destroys.Clear();
 			pendingLevel = null; quit = false; frameCount = 0;
-			Time.timeScale = 1f; Time.time = 0;
+			Time.timeScale = 1f; Time.time = 0; FrameRate = 60f;
 			Screen.width = 1280; Screen.height = 720;
 			Application.loadedLevelName = ""; Application.loadedLevel = 0;
 			PlayerPrefs.DeleteAll();

@@ -25,6 +25,15 @@ public class LevelTest : GameTest
 		Host.Frame();
 		Assert.True(Continue().popUp.activeInHierarchy);
 		Assert.Equal("Watch Video To Add More Time.", Continue().resonText.text);
+
+		// At 30 frames a second the time still counts real seconds, and it runs out.
+		Continue().popUp.SetActive(false);
+		Host.FrameRate = 30;
+		gm.time = 61;
+		Host.Frames(1);
+		Assert.Equal(1, gm.time);
+		Host.Frame();
+		Assert.True(Continue().popUp.activeInHierarchy);
 	}
 
 	[Fact]

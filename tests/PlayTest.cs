@@ -20,6 +20,13 @@ public class PlayTest : GameTest
 		Host.Frame();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(new[] { "0", "5", "10", "59" }, new[] { Text("ScoreText"), Text("TargetText"), Text("BulletText"), Text("TimeText") });
+
+		// A level loaded while time stands still fills its objectives all the same.
+		Time.timeScale = 0f;
+		Load("Level1");
+		popUp = Object.FindObjectOfType<TargetPopUp>();
+		Assert.Equal(new[] { "5", "10", "60" }, new[] { popUp.targetTxt.text, popUp.bulletTxt.text, popUp.timeTxt.text });
+		Assert.Null(Find("HUD"));
 	}
 
 	[Fact]

@@ -23,6 +23,17 @@ public class ShootTest : GameTest
 		Host.Touch(new Vector2(690, 300), TouchPhase.Stationary);
 		Host.Frame();
 		Assert.Equal(220, view.eulerAngles.y, 3);
+
+		// A finger dragged onto the shoot button and lifted there stops the view as well.
+		Host.Touch(new Vector2(740, 300), TouchPhase.Moved, new Vector2(50, 0));
+		Host.Frame();
+		Host.Touch(Scenes.Center("shoot-button"), TouchPhase.Moved, new Vector2(300, -200));
+		Host.Frame();
+		Host.Touch(Scenes.Center("shoot-button"), TouchPhase.Ended);
+		Host.Frame();
+		float yaw = view.eulerAngles.y;
+		Host.Frames(1);
+		Assert.Equal(yaw, view.eulerAngles.y, 3);
 	}
 
 	[Fact]
