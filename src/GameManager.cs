@@ -105,7 +105,7 @@ public class GameManager : MonoBehaviour
 		timetext = GameObject.Find("TimeText").GetComponent<GUIText>();
 
 		bullettext = GameObject.Find("BulletText").GetComponent<GUIText>();
-		HUD = GameObject.Find("HUD").gameObject;
+		HUD = GameObject.Find("HUD");
 		CurrentLevel = levelno;
         print("presentlevel"+CurrentLevel);
        
@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviour
 	}
 	void GamePause()
 	{
-		HUD.gameObject.SetActive(false);
+		HUD.SetActive(false);
 		SoundController.Static.PlayClickSound();
         pausePageCanvas.SetActive(true);
         Time.timeScale = 0f;
@@ -235,7 +235,7 @@ public class GameManager : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{    
-		if (Input.GetKeyUp (KeyCode.Escape)&& Time.timeScale==1f&&HUD.gameObject.gameObject.activeInHierarchy) {
+		if (Input.GetKeyUp (KeyCode.Escape)&& Time.timeScale==1f&&HUD.activeInHierarchy) {
 			GamePause ();
 		}
 		if (Input.GetMouseButtonDown (0)) {
@@ -345,7 +345,7 @@ public class GameManager : MonoBehaviour
 		SoundController.Static.PlayClickSound();
         Time.timeScale = 1f;
         pausePageCanvas.SetActive(false);
-		HUD.gameObject.SetActive(true);
+		HUD.SetActive(true);
 	}
 	void PopupPage()               
 	{

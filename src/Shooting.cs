@@ -27,7 +27,6 @@ public class Shooting : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown(0))
 		{
-			int i = Input.touchCount;
 			if (Input.touchCount > 0)
 			{
 				for(int j = 0; j< Input.touchCount;j++)
@@ -42,7 +41,7 @@ public class Shooting : MonoBehaviour {
 							// Only at normal speed; paused or slowed time spawns nothing.
 							if (Time.timeScale == 1) {
 
-								GameObject rocketClone = (GameObject)Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation);
+								GameObject rocketClone = Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation);
 								if (rocketClone){
 									rocketClone.GetComponent<Rigidbody>().AddForce(barrelEnd.forward * 20000);
 

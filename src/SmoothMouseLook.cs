@@ -81,10 +81,10 @@ public class SmoothMouseLook : MonoBehaviour
 		TotalGuns [9] = GameObject.Find ("Gun10");
 
 		for (int j=0; j < TotalGuns.Length; j++) {
-			TotalGuns[j].gameObject.SetActive(false);
+			TotalGuns[j].SetActive(false);
 		}
 
-		TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber", 1)-1].gameObject.SetActive(true);
+		TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber", 1)-1].SetActive(true);
 
 		rotationY = Camera.main.transform.eulerAngles.y;
 		t1 = GameObject.Find ("dummy").GetComponent<GUITexture> ();
@@ -131,7 +131,6 @@ public class SmoothMouseLook : MonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(new Vector3(halfScreenWidth, halfScreenHeight, 0));
 		RaycastHit hit;
 
-		Ray raaaay = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		// All input is ignored while paused or while missionclicked is false.
 		if (Time.timeScale != 0 && missionclicked == true) 
@@ -196,7 +195,7 @@ public class SmoothMouseLook : MonoBehaviour
 						if(GameManager.bulletcount>0){
 							GameManager.instance.ReduceBullets();
 							if (Time.timeScale == 1) {
-								GameObject rocketClone = (GameObject)Instantiate(bulletNew, barrelEnd.position, barrelEnd.rotation);
+								GameObject rocketClone = Instantiate(bulletNew, barrelEnd.position, barrelEnd.rotation);
 								// Parented to the barrel so the bullet follows the gun.
 								rocketClone.transform.parent = barrelEnd.transform;
 
@@ -209,7 +208,7 @@ public class SmoothMouseLook : MonoBehaviour
 											test=true;
 											SoundController.Static.Playbottleshoot();
 											GameObject clone;
-											clone = (GameObject)Instantiate(particalsBlue,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
+											clone = Instantiate(particalsBlue,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 											Destroy(clone,1f);
 											Destroy(hit.collider.gameObject);
 						
@@ -280,8 +279,8 @@ public class SmoothMouseLook : MonoBehaviour
 											hit.collider.gameObject.GetComponent<SphereCollider>().enabled = false;
 											GameObject clone;
 											GameObject clone2;
-											clone = (GameObject)Instantiate(particalsGreen,hit.collider.gameObject.transform.parent.position,hit.collider.gameObject.transform.parent.rotation);
-											clone2 = (GameObject)Instantiate(whiteBlood,hit.collider.gameObject.transform.parent.position,hit.collider.gameObject.transform.parent.rotation);
+											clone = Instantiate(particalsGreen,hit.collider.gameObject.transform.parent.position,hit.collider.gameObject.transform.parent.rotation);
+											clone2 = Instantiate(whiteBlood,hit.collider.gameObject.transform.parent.position,hit.collider.gameObject.transform.parent.rotation);
 											Destroy(clone,2f);
 											Destroy(clone2,2f);
 											hit.collider.gameObject.GetComponent<Animator>().SetTrigger("Blast");
@@ -297,7 +296,7 @@ public class SmoothMouseLook : MonoBehaviour
 											test=true;
 											SoundController.Static.Playbottleshoot();
 											GameObject clone;
-											clone = (GameObject)Instantiate(particalsYellow,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
+											clone = Instantiate(particalsYellow,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 											Destroy(clone,1f);
 											Destroy(hit.collider.gameObject);
 											GameManager.instance.IncreaseScore();
@@ -311,7 +310,7 @@ public class SmoothMouseLook : MonoBehaviour
 											test=true;
 											SoundController.Static.Playbottleshoot();
 											GameObject clone;
-											clone = (GameObject)Instantiate(particalsPink,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
+											clone = Instantiate(particalsPink,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 											Destroy(clone,1f);	
 											Destroy(hit.collider.gameObject);
 											GameManager.instance.IncreaseScore();
@@ -326,7 +325,7 @@ public class SmoothMouseLook : MonoBehaviour
 											SoundController.Static.Playbottleshoot();
 											
 											GameObject clone;
-											clone = (GameObject)Instantiate(particalsSpcl,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
+											clone = Instantiate(particalsSpcl,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
 											Debug.Log("Score +2");
 											Destroy(clone,1f);	
 											Destroy(hit.collider.gameObject);
