@@ -9,7 +9,7 @@ public class Bullet : MonoBehaviour
     /// Set on the first scoring, box or hostage hit so one bullet counts only once. Destroy takes
     /// effect at frame end, so more contacts can still arrive this step.
     /// </summary>
-    private bool test = false;
+    private bool hitCounted = false;
 
     public void FixedUpdate()
     {
@@ -21,9 +21,9 @@ public class Bullet : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("bottleblue"))
         {
-            if (!test)
+            if (!hitCounted)
             {
-                test = true;
+                hitCounted = true;
                 SoundController.Static.Playbottleshoot();       //playing audio
                 GameObject particles =     //instantiate particle effect
                     Instantiate(particalsBlue, collision.gameObject.transform.position,
@@ -43,34 +43,34 @@ public class Bullet : MonoBehaviour
         }
         // All hostage parts share the flag, so the first part hit decides deathType. The bullet is
         // not destroyed here.
-        if (collision.gameObject.CompareTag("Head") && !test)
+        if (collision.gameObject.CompareTag("Head") && !hitCounted)
         {
-            test = true;
+            hitCounted = true;
            
             GameManager.instance.deathType = "Head";
             collision.gameObject.GetComponentInParent<TargetCharacter>().isDeath = true; 
             FindObjectOfType<ContinueGame>().ShowPopUp();
         }
 
-        if (collision.gameObject.CompareTag("LeftHand") && !test)
+        if (collision.gameObject.CompareTag("LeftHand") && !hitCounted)
         {
-            test = true;
+            hitCounted = true;
             GameManager.instance.deathType = "Left";
             collision.gameObject.GetComponentInParent<TargetCharacter>().isDeath = true;
               FindObjectOfType<ContinueGame>().ShowPopUp();
         }
 
-        if (collision.gameObject.CompareTag("RightHand") && !test)
+        if (collision.gameObject.CompareTag("RightHand") && !hitCounted)
         {
-            test = true;
+            hitCounted = true;
             GameManager.instance.deathType = "Right";
             collision.gameObject.GetComponentInParent<TargetCharacter>().isDeath = true;
             FindObjectOfType<ContinueGame>().ShowPopUp();
         }
 
-        if (collision.gameObject.CompareTag("Body") && !test)
+        if (collision.gameObject.CompareTag("Body") && !hitCounted)
         {
-            test = true;
+            hitCounted = true;
             GameManager.instance.deathType = "Body";
             collision.gameObject.GetComponentInParent<TargetCharacter>().isDeath = true;
             FindObjectOfType<ContinueGame>().ShowPopUp();
@@ -87,9 +87,9 @@ public class Bullet : MonoBehaviour
        
         if (collision.gameObject.CompareTag("bottleGreen"))
         {
-            if (!test)
+            if (!hitCounted)
             {
-                test = true;
+                hitCounted = true;
                 SoundController.Static.Playbottleshoot();
                 print("+++green");
                 // This is checked before DecreaseTgcount, so a count of 1 means this bottle is the
@@ -129,9 +129,9 @@ public class Bullet : MonoBehaviour
         // for yellow
         if (collision.gameObject.CompareTag("bottleYellow"))
         {
-            if (!test)
+            if (!hitCounted)
             {
-                test = true;
+                hitCounted = true;
                 SoundController.Static.Playbottleshoot();
                 GameObject particles =
                     Instantiate(particalsYellow, collision.gameObject.transform.position,
@@ -149,9 +149,9 @@ public class Bullet : MonoBehaviour
 
         if (collision.gameObject.CompareTag("bottlePink"))
         {
-            if (!test)
+            if (!hitCounted)
             {
-                test = true;
+                hitCounted = true;
                 SoundController.Static.Playbottleshoot();
                 GameObject particles = Instantiate(particalsPink, collision.gameObject.transform.position,
                     collision.gameObject.transform.rotation);
@@ -169,9 +169,9 @@ public class Bullet : MonoBehaviour
         //for special bottle
         if (collision.gameObject.CompareTag("Spclbottle"))
         {
-            if (!test)
+            if (!hitCounted)
             {
-                test = true;
+                hitCounted = true;
                 SoundController.Static.Playbottleshoot();
                 GameObject particles = Instantiate(particalsSpcl, collision.gameObject.transform.position,
                     collision.gameObject.transform.rotation);
@@ -192,9 +192,9 @@ public class Bullet : MonoBehaviour
 
 
         // A box is not a target: it only adds bullets and leaves the target count alone.
-        if (collision.gameObject.CompareTag("Box") && !test)
+        if (collision.gameObject.CompareTag("Box") && !hitCounted)
         {
-            test = true;
+            hitCounted = true;
 
             SoundController.Static.Playbottleshoot();
             Debug.Log("bullets +2");

@@ -44,14 +44,14 @@ public class SmoothMouseLook : MonoBehaviour
 	private float initx = 0;
 	private float dummyx = 0;
 	private float dummyy = 0;
-	private float offset = 1;
+	private float pitchOffset = 1;
 
 	public GameObject[] TotalGuns;
 	public GameObject bulletNew;
 	public static bool missionclicked;
 	public GameObject muzzle;
 
-	private bool test ;
+	private bool hitCounted ;
 
 	public GameObject particalsBlue;
 	public GameObject particalsGreen;
@@ -61,7 +61,7 @@ public class SmoothMouseLook : MonoBehaviour
 	public GameObject particalsSpcl;
 	public GameObject whiteBlood;
     private Vector3 speed = new Vector3(0, 1, 0);
-	private float offset1=1;
+	private float yawOffset=1;
 
 	/// <summary>
 	/// Needs at least ten TotalGuns slots and scene objects Gun1 to Gun10. SelectedGunNumber must
@@ -100,8 +100,8 @@ public class SmoothMouseLook : MonoBehaviour
 		righttouchpad = GameObject.Find("touchpad").GetComponent<GUITexture>();
 		missionclicked = true;
 		// Offsets start at zero, so nothing rotates before the first drag.
-		offset=0;
-		offset1=0;
+		pitchOffset=0;
+		yawOffset=0;
 		cam = GameObject.Find ("Main Camera");
 		
 		// Make the rigid body not change rotation
@@ -121,10 +121,10 @@ public class SmoothMouseLook : MonoBehaviour
 	
 	void Update ()
 	{
-		waiting ();
+		HandleTouches ();
 	}
 
-	private void waiting()
+	private void HandleTouches()
 	{		
 		float halfScreenWidth = Screen.width / 2;
 		float halfScreenHeight = Screen.height / 2;		
@@ -153,29 +153,29 @@ public class SmoothMouseLook : MonoBehaviour
 							if (onpress == true) {
 								// Per-frame drag scaled by 0.2: a 10 px vertical move gives 2
 								// degrees of pitch. Horizontal movement drives yaw through
-								// offset1.
+								// yawOffset.
 								xdiff = t.position.x - initx;
 								initx = t.position.x;
 								ydiff = t.position.y - inity;
 								inity = t.position.y;
-								offset = ydiff * 0.2f;
-								offset1 = xdiff * 0.2f;
+								pitchOffset = ydiff * 0.2f;
+								yawOffset = xdiff * 0.2f;
 							}
 						}
 						else
 						{
 							// A still finger gives zero offsets, so rotation stops without
 							// lifting.
-							offset = ydiff * 0f;
-							offset1 = xdiff * 0f;
+							pitchOffset = 0;
+							yawOffset = 0;
 						}
 					}
 					if ((t.phase == TouchPhase.Ended) || (t.phase == TouchPhase.Canceled)) 
 					{	
 						GameManager.instance.shootbutton.GetComponent<GUITexture>().texture = GameManager.instance.shootUp;					
 						onpress = false;
-						offset=0;
-						offset1=0;
+						pitchOffset=0;
+						yawOffset=0;
 					}	
 
 				}
@@ -183,8 +183,8 @@ public class SmoothMouseLook : MonoBehaviour
 				{			
 					if (t.phase == TouchPhase.Began) 
 					{	
-						// test lets at most one scoring branch below act for this shot.
-						test=false;
+						// hitCounted lets at most one scoring branch below act for this shot.
+						hitCounted=false;
 						TotalGuns[PlayerPrefs.GetInt("SelectedGunNumber", 1)-1].GetComponent<Animation>().Play("Shoot");
 
 						SoundController.Static.playgunshot();
@@ -204,8 +204,8 @@ public class SmoothMouseLook : MonoBehaviour
 								{	
 									if (hit.collider.gameObject.tag == "bottleblue")
 									{ 
-										if (test == false){		
-											test=true;
+										if (hitCounted == false){		
+											hitCounted=true;
 											SoundController.Static.Playbottleshoot();
 											GameObject clone;
 											clone = Instantiate(particalsBlue,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
@@ -221,8 +221,8 @@ public class SmoothMouseLook : MonoBehaviour
 									// Body-part hits need a TargetCharacter on a parent and a
 									// ContinueGame in the scene.
 									if (hit.collider.gameObject.CompareTag ("Head")) {
-										if (test == false){		
-											test=true;
+										if (hitCounted == false){		
+											hitCounted=true;
 											GameManager.instance.deathType="Head";
 											hit.collider.gameObject.GetComponentInParent<TargetCharacter>().isDeath= true;		
 
@@ -232,8 +232,8 @@ public class SmoothMouseLook : MonoBehaviour
 									}
 
 									if(hit.collider.gameObject.CompareTag("LeftHand")){
-										if (test == false){		
-											test=true;
+										if (hitCounted == false){		
+											hitCounted=true;
 												GameManager.instance.deathType="Left";
 
 													hit.collider.gameObject.GetComponentInParent<TargetCharacter>().isDeath= true;
@@ -242,16 +242,16 @@ public class SmoothMouseLook : MonoBehaviour
 										}
 									}
 									if(hit.collider.gameObject.CompareTag("RightHand")){
-										if (test == false){		
-											test=true;
+										if (hitCounted == false){		
+											hitCounted=true;
 												GameManager.instance.deathType="Right";
 												hit.collider.gameObject.GetComponentInParent<TargetCharacter>().isDeath= true;
 												FindObjectOfType<ContinueGame>().ShowPopUp();
 										}
 									}
 									if(hit.collider.gameObject.CompareTag("Body")){
-										if (test == false){		
-											test=true;
+										if (hitCounted == false){		
+											hitCounted=true;
 												GameManager.instance.deathType="Body";
 												hit.collider.gameObject.GetComponentInParent<TargetCharacter>().isDeath= true;
 												FindObjectOfType<ContinueGame>().ShowPopUp();
@@ -264,8 +264,8 @@ public class SmoothMouseLook : MonoBehaviour
 									}
 									if (hit.collider.gameObject.tag == "bottleGreen")
 									{ 
-										if (test == false){
-											test=true;
+										if (hitCounted == false){
+											hitCounted=true;
 											SoundController.Static.Playbottleshoot();
 											print("green");
 											
@@ -292,8 +292,8 @@ public class SmoothMouseLook : MonoBehaviour
 									}
 									if (hit.collider.gameObject.tag == "bottleYellow")
 									{ 
-										if (test == false){	
-											test=true;
+										if (hitCounted == false){	
+											hitCounted=true;
 											SoundController.Static.Playbottleshoot();
 											GameObject clone;
 											clone = Instantiate(particalsYellow,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
@@ -306,8 +306,8 @@ public class SmoothMouseLook : MonoBehaviour
 									}
 									if (hit.collider.gameObject.tag == "bottlePink")
 									{ 
-										if (test == false){		
-											test=true;
+										if (hitCounted == false){		
+											hitCounted=true;
 											SoundController.Static.Playbottleshoot();
 											GameObject clone;
 											clone = Instantiate(particalsPink,hit.collider.gameObject.transform.position,hit.collider.gameObject.transform.rotation);
@@ -320,8 +320,8 @@ public class SmoothMouseLook : MonoBehaviour
 									}
 									if (hit.collider.gameObject.tag == "Spclbottle")
 									{ 
-										if (test == false){
-											test=true;
+										if (hitCounted == false){
+											hitCounted=true;
 											SoundController.Static.Playbottleshoot();
 											
 											GameObject clone;
@@ -339,7 +339,7 @@ public class SmoothMouseLook : MonoBehaviour
 										print ("collision happend");
 
 									}
-									// Crates have no test guard and leave Tgcount as it is; they
+									// Crates have no hitCounted guard and leave Tgcount as it is; they
 									// only add bullets.
 									if (hit.collider.gameObject.tag == "Box")
 									{ 
@@ -363,19 +363,19 @@ public class SmoothMouseLook : MonoBehaviour
 					{
 						GameManager.instance.shootbutton.GetComponent<GUITexture>().texture = GameManager.instance.shootUp;
 						// An aiming finger lifted here stops the view too.
-						offset=0;
-						offset1=0;
+						pitchOffset=0;
+						yawOffset=0;
 					}
 					
 				}
 				
 			}
 			
-			transform.localEulerAngles += new Vector3(offset, offset1, 0);
+			transform.localEulerAngles += new Vector3(pitchOffset, yawOffset, 0);
 			// Pitch is subtracted, so dragging up tilts the view up. With the defaults, pitch is
 			// clamped to -85..85 and yaw to -360..360.
-			rotationX -= offset;
-			rotationY += offset1;
+			rotationX -= pitchOffset;
+			rotationY += yawOffset;
 			rotationX = ClampAngle (rotationX, minimumY, maximumY);
 			rotationY = ClampAngle (rotationY, minimumX, maximumX);
 			transform.eulerAngles = new Vector3 (rotationX, rotationY, 0);
