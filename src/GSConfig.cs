@@ -169,7 +169,7 @@ public class GSConfig : MonoBehaviour {
 	{
 		if (PlayGameServices.isSignedIn()) 
 		{
-			GameConfigs2015.ShowSavedGamessOnSignIn = false;
+			GameConfigs2015.ShowSavedGamesOnSignIn = false;
 			// The list is capped at 5 snapshots, and the same key is loaded right after.
 			PlayGameServices.showSnapshotList(5,"Saved Game Progress..",false,false);
 			PlayGameServices.loadSnapshot("trainsimSavedKey");
@@ -178,7 +178,7 @@ public class GSConfig : MonoBehaviour {
 		} 
 		else 
 		{
-			GameConfigs2015.ShowSavedGamessOnSignIn = true;
+			GameConfigs2015.ShowSavedGamesOnSignIn = true;
 			PlayGameServices.authenticate();
 		}
 	}

@@ -9,7 +9,7 @@ public class GameConfigs2015 : MonoBehaviour {
 
 	public static bool ShowAchievementsOnSignIn;
 	public static bool ShowLeaderBoardsOnSignIn;
-	public static bool ShowSavedGamessOnSignIn;
+	public static bool ShowSavedGamesOnSignIn;
 
 	// Raised with whether this device is a tester; nothing in the game tells that yet.
 	public static event Action<bool> TesterEventIm;
@@ -22,7 +22,7 @@ public class GameConfigs2015 : MonoBehaviour {
 			if (ShowLeaderBoardsOnSignIn) {
 				GSConfig.ShowLeaderBoard ();
 			}
-			if (ShowSavedGamessOnSignIn) {
+			if (ShowSavedGamesOnSignIn) {
 				GSConfig.ShowSavedGames ();
 			}
 		}

@@ -139,9 +139,9 @@ public class GameManager : MonoBehaviour
         timetext.GetComponent<GUIText>().text = "" + time.ToString();
 
 
-		ShowAdd();
+		ShowAd();
 	}
-	void ShowAdd()
+	void ShowAd()
 	{   if (gameConfigs.mee)
 	{gameConfigs.mee.runActions(gameConfigs.INGAME_page,1);
 	}   

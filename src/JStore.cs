@@ -52,7 +52,7 @@ public class JStore : MonoBehaviour {
 	/// <summary>
 	/// Clearing onTimeclick lets another purchase be started after a failure.
 	/// </summary>
-	private void purchaseFailedEvent(string error, int err) {
+	private void purchaseFailedEvent(string error, int response) {
 		
 		onTimeclick=false;
 		

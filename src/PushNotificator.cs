@@ -98,9 +98,9 @@ public class PushNotificator : MonoBehaviour
 	}
 
 
-	public static void setPushTag(string keyyy,string valuee  )
+	public static void setPushTag(string key,string value)
 	{
-		OneSignal.SendTag (keyyy, valuee);
+		OneSignal.SendTag (key, value);
 	}
 
 
@@ -109,7 +109,7 @@ public class PushNotificator : MonoBehaviour
 		ClearLocalNotifications();
 		// Five picks spaced three days apart: 259200, 518400 and so on up to 1296000 seconds.
 		for (int wInd = 1; wInd < 6; wInd++) {
-			ShowwklylNotification(wInd * 3 * 24 * 60 * 60);
+			ShowWeeklyNotification(wInd * 3 * 24 * 60 * 60);
 		}
 	}
 
@@ -117,7 +117,7 @@ public class PushNotificator : MonoBehaviour
 	{
 	}
 
-	public static void ShowwklylNotification(int seconds){
+	public static void ShowWeeklyNotification(int seconds){
 		// The int overload of Random.Range excludes the max, so rInd is always a valid index.
 		int rInd = UnityEngine.Random.Range (0, localNotifList.Length);
 

@@ -28,7 +28,7 @@ public class SoundController : MonoBehaviour {
 	public void Playbottleshoot(){
 		// soundKey 0 means sound on; a missing key reads 0, so sound is on by default.
 		if(PlayerPrefs.GetInt("soundKey")==0){
-			swithAudioSources(BottleShoot);
+			switchAudioSources(BottleShoot);
 		}
 	}
 
@@ -53,7 +53,7 @@ public class SoundController : MonoBehaviour {
 	/// <summary>
 	/// Two sources let overlapping bottle sounds play. The array needs at least two entries.
 	/// </summary>
-	private void swithAudioSources(AudioClip clip){
+	private void switchAudioSources(AudioClip clip){
 		if(audioSources[0].isPlaying){
 			audioSources[1].PlayOneShot(clip);
 		}else{

@@ -25,7 +25,7 @@ public abstract class GameTest : IDisposable
 		MenuCs.currentPage = "menu";
 		MenuCs.fromLevelComplete = MenuCs.fromLevelFailed = false;
 		LevelSelection.level = 1;
-		GameConfigs2015.ShowAchievementsOnSignIn = GameConfigs2015.ShowLeaderBoardsOnSignIn = GameConfigs2015.ShowSavedGamessOnSignIn = false;
+		GameConfigs2015.ShowAchievementsOnSignIn = GameConfigs2015.ShowLeaderBoardsOnSignIn = GameConfigs2015.ShowSavedGamesOnSignIn = false;
 		Scenes.Register();
 	}
 
